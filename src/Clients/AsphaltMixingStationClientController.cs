@@ -37,14 +37,14 @@ public class AsphaltMixingStationClientController : AsphaltMixingStationControll
 
     [HttpPost]
     [Route("")]
-    public virtual Task<AsphaltMixingStationClientDto> CreateAsync(CreateUpdateAsphaltMixingStationClientDto input)
+    public virtual Task<AsphaltMixingStationClientDto> CreateAsync([FromBody] CreateUpdateAsphaltMixingStationClientDto input)
     {
         return _service.CreateAsync(input);
     }
 
     [HttpPut]
     [Route("{id}")]
-    public virtual Task<AsphaltMixingStationClientDto> UpdateAsync(Guid id, CreateUpdateAsphaltMixingStationClientDto input)
+    public virtual Task<AsphaltMixingStationClientDto> UpdateAsync(Guid id, [FromBody] CreateUpdateAsphaltMixingStationClientDto input)
     {
         return _service.UpdateAsync(id, input);
     }
