@@ -1,4 +1,4 @@
-// Stand-in for ABP's Volo.Abp.Ddd.Application.Contracts, which no registry serves: the DTOs that the controllers name.
+// Stand-in for ABP's application DTOs, which no registry serves.
 namespace Volo.Abp.Application.Dtos;
 
 public class EntityDto<TKey>

@@ -1,4 +1,4 @@
-// Stand-in for ABP's Volo.Abp.AspNetCore.Mvc, which no registry serves: the base controller and the MVC module that this code calls.
+// Stand-in for ABP's MVC layer, which no registry serves.
 using System.Reflection;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Localization;

@@ -1,4 +1,4 @@
-// Stand-in for ABP's Volo.Abp.Localization, Volo.Abp.VirtualFileSystem and the shared UI texts, which no registry serves: the options that the module configures.
+// Stand-in for ABP's localization, virtual file system and UI resource, which no registry serves.
 using Microsoft.Extensions.FileProviders;
 
 namespace Volo.Abp.Localization

@@ -1,4 +1,4 @@
-// Stand-in for the maker's Excel export helper, which no registry serves: writes the workbook with ClosedXML.
+// Stand-in for the maker's Excel helper, which no registry serves, written with ClosedXML.
 using ClosedXML.Excel;
 
 namespace Zalvotia.Abp.ExcelTool.Exports;
@@ -12,7 +12,6 @@ public static class ExcelHelper
         public double Width { get; set; }
     }
 
-    // Row 1 holds the title, row 2 the column titles, and the data rows follow.
     public static Task<byte[]> GetExportDataAsync(string title, List<Column> columns, int rowCount, Func<int, int, object> getValue)
     {
         using var workbook = new XLWorkbook();

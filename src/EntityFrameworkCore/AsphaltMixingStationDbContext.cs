@@ -6,7 +6,6 @@ using Volo.Abp.Application.Dtos;
 
 namespace Zalvotia.Ics.AsphaltMixingStation.EntityFrameworkCore;
 
-// The station's data collector writes the Records and Details rows.
 public class AsphaltMixingStationDbContext(DbContextOptions<AsphaltMixingStationDbContext> options) : DbContext(options)
 {
     public DbSet<AsphaltMixingStationClientDto> Clients => Set<AsphaltMixingStationClientDto>();
