@@ -17,7 +17,7 @@ public class AsphaltMixingStationTests : IDisposable
 
     public void Dispose() => _factory.Dispose();
 
-    // Writes a client and one batch of today with two details, the second more than 5% off its target, as the station's data collector would.
+    // As the station's data collector would: a batch of now, its second material more than 5% off.
     private async Task<(Guid ClientId, Guid RecordId)> WriteBatchAsync()
     {
         using var scope = _factory.Services.CreateScope();
@@ -39,5 +39,26 @@ public class AsphaltMixingStationTests : IDisposable
         var page = await http.GetFromJsonAsync<PagedResultDto<AsphaltMixingStationClientDto>>(Api + "asphalt-mixing-station-client?sorting=name desc&maxResultCount=1");
         Assert.Equal(2, page.TotalCount);
         Assert.Equal("Gamma", Assert.Single(page.Items).Name);
+    }
+
+    [Fact]
+    public async Task An_overproof_batch_keeps_its_client_in_alarm_until_it_is_closed()
+    {
+        var (clientId, recordId) = await WriteBatchAsync();
+        var http = _factory.CreateClient();
+        var refresh = $"{Api}records/record/refresh-alarm-state?clientId={clientId}";
+        Assert.Equal("Alarm", await (await http.PostAsync(refresh, null)).Content.ReadAsStringAsync());
+        await http.GetAsync($"{Api}records/record/close?id={recordId}&closeRemark=checked");
+        Assert.Equal("Normal", await (await http.PostAsync(refresh, null)).Content.ReadAsStringAsync());
+    }
+
+    [Theory]
+    [InlineData("records/record", @"^{""totalCount"":1,""items"":\[{""clientId")]
+    [InlineData("records/detail?maxResultCount=1", @"^{""totalCount"":2,""items"":\[{[^}]+""Bitumen"",[^}]+false")]
+    [InlineData("records/record/qty-report", @"^{""todayQty"":4.0,""monthQty"":4.0,""yearQty"":4.0}$")]
+    public async Task Reports_and_lists_show_the_written_batch(string path, string pattern)
+    {
+        await WriteBatchAsync();
+        Assert.Matches(pattern, await _factory.CreateClient().GetStringAsync(Api + path));
     }
 }
