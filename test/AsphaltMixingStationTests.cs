@@ -12,6 +12,8 @@ public class AsphaltMixingStationTests : IDisposable
 {
     private const string Api = "/api/ics/asphalt-mixing-station/";
 
+    private const string Range = "?startTime=2000-01-01&endTime=2100-01-01";
+
     private readonly WebApplicationFactory<Program> _factory = new WebApplicationFactory<Program>()
         .WithWebHostBuilder(builder => builder.UseSetting("ConnectionStrings:Default", $"Data Source={Path.GetTempFileName()}"));
 
@@ -56,6 +58,10 @@ public class AsphaltMixingStationTests : IDisposable
     [InlineData("records/record", @"^{""totalCount"":1,""items"":\[{""clientId")]
     [InlineData("records/detail?maxResultCount=1", @"^{""totalCount"":2,""items"":\[{[^}]+""Bitumen"",[^}]+false")]
     [InlineData("records/record/qty-report", @"^{""todayQty"":4.0,""monthQty"":4.0,""yearQty"":4.0}$")]
+    [InlineData("records/report/hours", @"^{""items"":\[{""time"":""[^""]+"",""value"":4.0}]}$")]
+    [InlineData("records/report/overproot?type=hours", @"^{""items"":\[{""group"":""Stone"",[^}]+,""value"":1}]}$")]
+    [InlineData("records/report/detail" + Range, @"^{""items"":\[{""clientName"":""Client A"",[^]]+""Stone""")]
+    [InlineData("records/report/detail-excel" + Range, "^PK")]
     public async Task Reports_and_lists_show_the_written_batch(string path, string pattern)
     {
         await WriteBatchAsync();
