@@ -50,7 +50,7 @@ public class AsphaltMixingStationTests : IDisposable
         var http = _factory.CreateClient();
         var refresh = $"{Api}records/record/refresh-alarm-state?clientId={clientId}";
         Assert.Equal("Alarm", await (await http.PostAsync(refresh, null)).Content.ReadAsStringAsync());
-        await http.GetAsync($"{Api}records/record/close?id={recordId}&closeRemark=checked");
+        await http.PostAsync($"{Api}records/record/close?id={recordId}&closeRemark=checked", null);
         Assert.Equal("Normal", await (await http.PostAsync(refresh, null)).Content.ReadAsStringAsync());
     }
 

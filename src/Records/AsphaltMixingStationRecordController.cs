@@ -82,9 +82,9 @@ public class AsphaltMixingStationRecordController : AsphaltMixingStationControll
     }
 
     /// <summary>
-    /// Closing is exposed as a GET, so the id and input bind from the query string.
+    /// Closing changes data, so it is a POST; the id and input still bind from the query string.
     /// </summary>
-    [HttpGet]
+    [HttpPost]
     [Route("close")]
     public Task<AsphaltMixingStationRecordDto> CloseAsync(Guid id, CloseAsphaltMixingStationRecordDto input)
     {
